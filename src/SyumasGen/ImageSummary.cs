@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+using System.Drawing;
+
+
+namespace SyumasGen
+{
+    /// <summary>
+    /// 集計概要の画像を描画するクラスです。
+    /// </summary>
+    class ImageSummary
+    {
+        /// <summary>
+        /// 集計概要を描画します。
+        /// </summary>
+        /// <param name="g">描画対象のGraphicsオブジェクトです。</param>
+        /// <param name="data">描画するデータです。</param>
+        /// <param name="option">オプション情報です。</param>
+        internal static void Draw(Graphics g, DataList data, Settings option)
+        {
+            //初期化
+            g.Clear(Color.FromArgb(255, ImageGen._BackColorYellow));
+            var info1 = option.TextInfoList[TextInfoKind.SummaryText];
+            
+            var font1 = new Font(info1.FontName, info1.FontSize, FontStyle.Bold);
+            ImageGen.DrawText(g, "┗今週の集計概要┣", font1, Brushes.Black, 0, 10, Align.ScreenCenter);
+
+            List<SummaryData> summaryList = data.SummaryList;
+            int yoffset = 30; //表示開始位置です。
+            int yinterval = 17; //表示間隔です。
+            int yy = yoffset;
+
+            for (int i = 0; i < summaryList.Count; i++) {
+                ImageGen.DrawText(g, summaryList[i].Name, font1, Brushes.Black, 155, yy, Align.Right);
+                ImageGen.DrawText(g, summaryList[i].ThisWeek.ToString("#,##0"), font1, Brushes.Black, 235, yy, Align.Right);
+                ImageGen.DrawText(g, "(先週比:", font1, Brushes.Black, 245, yy, Align.Left);
+                Color diffColor = (summaryList[i].LastWeekDiff > 0) ? Color.Red : (summaryList[i].LastWeekDiff < 0) ? Color.Blue : Color.Black;
+                string ss = summaryList[i].LastWeekDiff.ToString("▲#,##0;▼#,##0;±0");
+                ImageGen.DrawText(g, ss, font1, new SolidBrush(diffColor), 400, yy, Align.Right);
+                if (i == 0) {
+                    string ss2 = "、新作:" + summaryList[i].NewVideos.ToString("#,##0") + ")";
+                    ImageGen.DrawText(g, ss2, font1, Brushes.Black, 400, yy, Align.Left);
+                }
+                else {
+                    ImageGen.DrawText(g, ")", font1, Brushes.Black, 405, yy, Align.Left);
+                }
+                yy += yinterval;
+            }
+
+            ImageGen.DrawText(g, "┗アイドル別出演回数┣", font1, Brushes.Black, 0, 90, Align.ScreenCenter);
+            yy = 110;
+            int x1 = 60;
+            int x2 = 160;
+            int x3 = 220;
+            int x4 = 290;
+            int x5 = 363;
+            int x6 = 450;
+            ImageGen.DrawText(g, "名前", font1, Brushes.Black, x1, yy, Align.Left);
+            ImageGen.DrawText(g, "ソロ", font1, Brushes.Black, x2, yy, Align.Center);
+            ImageGen.DrawText(g, "ペア", font1, Brushes.Black, x3, yy, Align.Center);
+            ImageGen.DrawText(g, "他(ｾﾝﾀｰ)", font1, Brushes.Black, x4, yy, Align.Center);
+            ImageGen.DrawText(g, "合計", font1, Brushes.Black, x5, yy, Align.Center);
+            ImageGen.DrawText(g, "名前", font1, Brushes.Black, x6, yy, Align.Right);
+
+            List<StageData> stageList = data.StageList; 
+            yoffset = 130;
+            yinterval = 17;
+            yy = yoffset;
+
+            for (int i = 0; i < stageList.Count; i++) {
+                Color lineColor = Color.Black;
+                ImageGen.DrawText(g, stageList[i].Name, font1, Brushes.Black, 60, yy, Align.Left);
+                lineColor = (stageList[i].SoloColor == "") ? Color.Black : Color.FromName(stageList[i].SoloColor);
+                ImageGen.DrawText(g, stageList[i].Solo.ToString(),  font1, new SolidBrush(lineColor), 165, yy, Align.Right);
+                lineColor = (stageList[i].PairColor == "") ? Color.Black : Color.FromName(stageList[i].PairColor);
+                ImageGen.DrawText(g, stageList[i].Pair.ToString(),  font1, new SolidBrush(lineColor), 225, yy, Align.Right);
+                lineColor = (stageList[i].OtherColor == "") ? Color.Black : Color.FromName(stageList[i].OtherColor);
+                ImageGen.DrawText(g, stageList[i].Other.ToString(), font1, new SolidBrush(lineColor), 285, yy, Align.Right);
+                if (stageList[i].Center > 0) {
+                    ImageGen.DrawText(g, "(" + stageList[i].Center + ")", font1, new SolidBrush(lineColor), 290, yy, Align.Left);
+                }
+                lineColor = (stageList[i].TotalColor == "") ? Color.Black : Color.FromName(stageList[i].TotalColor);
+                ImageGen.DrawText(g, stageList[i].Total.ToString(), font1, new SolidBrush(lineColor), 370, yy, Align.Right);
+                ImageGen.DrawText(g, stageList[i].Name, font1, Brushes.Black, 450, yy, Align.Right);
+
+                yy += yinterval;
+            }
+
+            font1.Dispose();
+        }
+    }
+}
