@@ -8,6 +8,12 @@ namespace SyumasGen {
     class RankingData {
 
         /// <summary>
+        /// 空のデータを作成します。
+        /// </summary>
+        public RankingData() {
+        }
+
+        /// <summary>
         /// データを初期化します。
         /// </summary>
         /// <param name="s">データファイルから読み込んだ文字列配列です。</param>
