@@ -13,8 +13,7 @@ namespace SyumasGen.Tests
         {
             var sheets = Workbook.Sheets();
             sheets["ranking"][1][7] = "二位.avi";
-            var dataList = new DataList();
-            dataList.ReadFile(Workbook.Write(sheets), new Settings());
+            DataList dataList = Workbook.Read(sheets);
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".avs");
 
             AvsFileGenerator.SaveScript(path, dataList.RankingList, new Settings());

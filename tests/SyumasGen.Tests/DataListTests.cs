@@ -11,8 +11,7 @@ namespace SyumasGen.Tests
         [Fact]
         public void ReadFile_ReadsEverySheetIntoItsList()
         {
-            var dataList = new DataList();
-            dataList.ReadFile(Workbook.Write(Workbook.Sheets()), new Settings());
+            DataList dataList = Workbook.Read(Workbook.Sheets());
 
             Assert.Equal(2, dataList.RankingList.Count);
             RankingData first = dataList.RankingList[0];
@@ -54,8 +53,7 @@ namespace SyumasGen.Tests
             var sheets = Workbook.Sheets();
             sheets["ranking"] = new[] { sheets["ranking"][0], new object[] { null, "S" }, sheets["ranking"][1] };
 
-            var dataList = new DataList();
-            dataList.ReadFile(Workbook.Write(sheets), new Settings());
+            DataList dataList = Workbook.Read(sheets);
 
             Assert.Single(dataList.RankingList);
             Assert.Single(dataList.PickupList);
@@ -67,7 +65,7 @@ namespace SyumasGen.Tests
             var sheets = Workbook.Sheets();
             sheets.Remove("stage");
 
-            var ex = Assert.ThrowsAny<Exception>(() => new DataList().ReadFile(Workbook.Write(sheets), new Settings()));
+            var ex = Assert.ThrowsAny<Exception>(() => Workbook.Read(sheets));
             Assert.Contains("stage", ex.Message);
         }
 

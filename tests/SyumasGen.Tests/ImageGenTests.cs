@@ -42,19 +42,12 @@ namespace SyumasGen.Tests
             return option;
         }
 
-        private static DataList Read(System.Collections.Generic.Dictionary<string, object[][]> sheets)
-        {
-            var dataList = new DataList();
-            dataList.ReadFile(Workbook.Write(sheets), new Settings());
-            return dataList;
-        }
-
         [Fact]
         public void Genarate_WritesEveryKindOfImage()
         {
             using (var imageGen = new ImageGen())
             {
-                imageGen.Genarate(Read(Workbook.Sheets()), Option());
+                imageGen.Genarate(Workbook.Read(Workbook.Sheets()), Option());
             }
 
             string[] written = Directory.GetFiles(_frameDir).Select(Path.GetFileName).OrderBy(f => f).ToArray();
@@ -87,7 +80,7 @@ namespace SyumasGen.Tests
 
             using (var imageGen = new ImageGen())
             {
-                var ex = Assert.ThrowsAny<Exception>(() => imageGen.Genarate(Read(sheets), Option()));
+                var ex = Assert.ThrowsAny<Exception>(() => imageGen.Genarate(Workbook.Read(sheets), Option()));
                 Assert.Contains("無効な識別子", ex.Message);
             }
             Assert.False(File.Exists(Path.Combine(_frameDir, "cutinText2.png")));

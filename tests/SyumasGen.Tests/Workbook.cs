@@ -64,6 +64,16 @@ namespace SyumasGen.Tests
             };
         }
 
+        /// <summary>
+        /// Reads the sheets back as MainForm does, through DataList.ReadFile.
+        /// </summary>
+        internal static DataList Read(Dictionary<string, object[][]> sheets)
+        {
+            var dataList = new DataList();
+            dataList.ReadFile(Write(sheets), new Settings());
+            return dataList;
+        }
+
         internal static string Write(Dictionary<string, object[][]> sheets)
         {
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
