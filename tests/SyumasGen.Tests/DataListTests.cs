@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 
 using NPOI.HSSF.UserModel;
 using Xunit;
@@ -78,8 +77,7 @@ namespace SyumasGen.Tests
             row.CreateCell(1);
             row.CreateCell(2).SetCellFormula("A1*2");
             book.GetCreationHelper().CreateFormulaEvaluator().EvaluateAll();
-            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
-            using (var stream = File.Create(path)) book.Write(stream);
+            string path = Workbook.Save(book);
 
             using (var excel = new ExcelCom())
             {

@@ -76,7 +76,6 @@ namespace SyumasGen.Tests
 
         internal static string Write(Dictionary<string, object[][]> sheets)
         {
-            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
             var book = new HSSFWorkbook();
             ICellStyle dateStyle = book.CreateCellStyle();
             dateStyle.DataFormat = HSSFDataFormat.GetBuiltinFormat("m/d/yy");
@@ -100,6 +99,15 @@ namespace SyumasGen.Tests
                 }
             }
 
+            return Save(book);
+        }
+
+        /// <summary>
+        /// Saves the workbook to a new .xls file in the temp folder and gives its path.
+        /// </summary>
+        internal static string Save(IWorkbook book)
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xls");
             using (var stream = File.Create(path))
             {
                 book.Write(stream);
