@@ -320,7 +320,8 @@ namespace SyumasGen
             }
             else
             {
-                return Color.FromName(colorName);
+                Color color = Color.FromName(colorName);
+                return color.IsKnownColor ? color : defaultColor;
             }
         }
     }

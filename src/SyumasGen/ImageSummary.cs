@@ -22,6 +22,7 @@ namespace SyumasGen
             var info1 = option.TextInfoList[TextInfoKind.SummaryText];
             
             var font1 = new Font(info1.FontName, info1.FontSize, FontStyle.Bold);
+            var valueBrush = new SolidBrush(Color.Black); //色付きの値を描くブラシです。
             ImageGen.DrawText(g, "┗今週の集計概要┣", font1, Brushes.Black, 0, 10, Align.ScreenCenter);
 
             List<SummaryData> summaryList = data.SummaryList;
@@ -35,7 +36,8 @@ namespace SyumasGen
                 ImageGen.DrawText(g, "(先週比:", font1, Brushes.Black, 245, yy, Align.Left);
                 Color diffColor = (summaryList[i].LastWeekDiff > 0) ? Color.Red : (summaryList[i].LastWeekDiff < 0) ? Color.Blue : Color.Black;
                 string ss = summaryList[i].LastWeekDiff.ToString("▲#,##0;▼#,##0;±0");
-                ImageGen.DrawText(g, ss, font1, new SolidBrush(diffColor), 400, yy, Align.Right);
+                valueBrush.Color = diffColor;
+                ImageGen.DrawText(g, ss, font1, valueBrush, 400, yy, Align.Right);
                 if (i == 0) {
                     string ss2 = "、新作:" + summaryList[i].NewVideos.ToString("#,##0") + ")";
                     ImageGen.DrawText(g, ss2, font1, Brushes.Black, 400, yy, Align.Left);
@@ -69,22 +71,27 @@ namespace SyumasGen
             for (int i = 0; i < stageList.Count; i++) {
                 Color lineColor = Color.Black;
                 ImageGen.DrawText(g, stageList[i].Name, font1, Brushes.Black, 60, yy, Align.Left);
-                lineColor = (stageList[i].SoloColor == "") ? Color.Black : Color.FromName(stageList[i].SoloColor);
-                ImageGen.DrawText(g, stageList[i].Solo.ToString(),  font1, new SolidBrush(lineColor), 165, yy, Align.Right);
-                lineColor = (stageList[i].PairColor == "") ? Color.Black : Color.FromName(stageList[i].PairColor);
-                ImageGen.DrawText(g, stageList[i].Pair.ToString(),  font1, new SolidBrush(lineColor), 225, yy, Align.Right);
-                lineColor = (stageList[i].OtherColor == "") ? Color.Black : Color.FromName(stageList[i].OtherColor);
-                ImageGen.DrawText(g, stageList[i].Other.ToString(), font1, new SolidBrush(lineColor), 285, yy, Align.Right);
+                lineColor = ImageGen.GetColorName(stageList[i].SoloColor, Color.Black);
+                valueBrush.Color = lineColor;
+                ImageGen.DrawText(g, stageList[i].Solo.ToString(),  font1, valueBrush, 165, yy, Align.Right);
+                lineColor = ImageGen.GetColorName(stageList[i].PairColor, Color.Black);
+                valueBrush.Color = lineColor;
+                ImageGen.DrawText(g, stageList[i].Pair.ToString(),  font1, valueBrush, 225, yy, Align.Right);
+                lineColor = ImageGen.GetColorName(stageList[i].OtherColor, Color.Black);
+                valueBrush.Color = lineColor;
+                ImageGen.DrawText(g, stageList[i].Other.ToString(), font1, valueBrush, 285, yy, Align.Right);
                 if (stageList[i].Center > 0) {
-                    ImageGen.DrawText(g, "(" + stageList[i].Center + ")", font1, new SolidBrush(lineColor), 290, yy, Align.Left);
+                    ImageGen.DrawText(g, "(" + stageList[i].Center + ")", font1, valueBrush, 290, yy, Align.Left);
                 }
-                lineColor = (stageList[i].TotalColor == "") ? Color.Black : Color.FromName(stageList[i].TotalColor);
-                ImageGen.DrawText(g, stageList[i].Total.ToString(), font1, new SolidBrush(lineColor), 370, yy, Align.Right);
+                lineColor = ImageGen.GetColorName(stageList[i].TotalColor, Color.Black);
+                valueBrush.Color = lineColor;
+                ImageGen.DrawText(g, stageList[i].Total.ToString(), font1, valueBrush, 370, yy, Align.Right);
                 ImageGen.DrawText(g, stageList[i].Name, font1, Brushes.Black, 450, yy, Align.Right);
 
                 yy += yinterval;
             }
 
+            valueBrush.Dispose();
             font1.Dispose();
         }
     }

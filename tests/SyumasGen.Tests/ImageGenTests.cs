@@ -73,6 +73,28 @@ namespace SyumasGen.Tests
         }
 
         [Fact]
+        public void Genarate_WithAnUnknownColorName_DrawsTheValueInBlack()
+        {
+            Assert.Equal(DrawWithColor(""), DrawWithColor("NoSuchColor"));
+        }
+
+        /// <summary>
+        /// Draws with the given colour for the first ranking row's mylist and the stage's pair count.
+        /// </summary>
+        private string[] DrawWithColor(string color)
+        {
+            var sheets = Workbook.Sheets();
+            sheets["ranking"][0][17] = color;
+            sheets["stage"][0][4] = color;
+            using (var imageGen = new ImageGen())
+            {
+                imageGen.Genarate(Workbook.Read(sheets), Option());
+            }
+            return new[] { "rankingFrame1.png", "summary.png" }
+                .Select(f => Convert.ToBase64String(File.ReadAllBytes(Path.Combine(_frameDir, f)))).ToArray();
+        }
+
+        [Fact]
         public void Genarate_WithAnUnknownCutinMark_Fails()
         {
             var sheets = Workbook.Sheets();
