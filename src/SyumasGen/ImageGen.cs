@@ -218,8 +218,13 @@ namespace SyumasGen
             GraphicsPath path = new GraphicsPath();
             path.AddString(s, font.FontFamily, (int)font.Style, font.Size, pos, StringFormat.GenericDefault);
 
-            g.FillPath(new SolidBrush(textColor), path);
-            g.DrawPath(new Pen(new SolidBrush(haloColor), thickness), path);
+            SolidBrush textBrush = new SolidBrush(textColor);
+            Pen haloPen = new Pen(haloColor, thickness);
+            g.FillPath(textBrush, path);
+            g.DrawPath(haloPen, path);
+            haloPen.Dispose();
+            textBrush.Dispose();
+            path.Dispose();
 
             return width;
         }
@@ -273,6 +278,8 @@ namespace SyumasGen
                                                         stringFormat);
 
             float width = regions[0].GetBounds(g).Width;
+            regions[0].Dispose();
+            stringFormat.Dispose();
 
             return (int)width;
         }

@@ -25,7 +25,9 @@ namespace SyumasGen
             Size frameOffset = new Size(0, video.FrameYOffset);
             FrameInfoData info  = option.FrameInfoList[video.Mark];
             string framePath = Path.Combine(Application.StartupPath, info.FrameImageFile);
-            g.DrawImage(Image.FromFile(framePath), option.FramePos + frameOffset);
+            Image frameImage = Image.FromFile(framePath);
+            g.DrawImage(frameImage, option.FramePos + frameOffset);
+            frameImage.Dispose();
 
             #region 順位の描画
 
@@ -82,16 +84,21 @@ namespace SyumasGen
             pos2.Y += frameOffset.Height;
 
             Color valueColor;
+            SolidBrush valueBrush = new SolidBrush(Color.Black);
 
             valueColor = ImageGen.GetColorName(video.PtsColor, Color.Black);
-            pos2.X += ImageGen.DrawText(g, video.Pts.ToString("#,##0"), videoFont, new SolidBrush(valueColor), pos2, Align.Left);
+            valueBrush.Color = valueColor;
+            pos2.X += ImageGen.DrawText(g, video.Pts.ToString("#,##0"), videoFont, valueBrush, pos2, Align.Left);
             pos2.X += ImageGen.DrawText(g, "pts", videoFont, Brushes.Black, pos2, Align.Left) + 10;
             valueColor = ImageGen.GetColorName(video.MylistColor, Color.Black);
             pos2.X += ImageGen.DrawText(g, "登録:", videoFont, Brushes.Black, pos2, Align.Left);
-            pos2.X += ImageGen.DrawText(g, video.Mylist.ToString("#,##0"), videoFont, new SolidBrush(valueColor), pos2, Align.Left) + 10;
+            valueBrush.Color = valueColor;
+            pos2.X += ImageGen.DrawText(g, video.Mylist.ToString("#,##0"), videoFont, valueBrush, pos2, Align.Left) + 10;
             valueColor = ImageGen.GetColorName(video.PlayColor, Color.Black);
             pos2.X += ImageGen.DrawText(g, "再生:", videoFont, Brushes.Black, pos2, Align.Left);
-            pos2.X += ImageGen.DrawText(g, video.Play.ToString("#,##0"), videoFont, new SolidBrush(valueColor), pos2, Align.Left) + 10;
+            valueBrush.Color = valueColor;
+            pos2.X += ImageGen.DrawText(g, video.Play.ToString("#,##0"), videoFont, valueBrush, pos2, Align.Left) + 10;
+            valueBrush.Dispose();
 
             pos2.X = 295;
             pos2.Y = 358;
@@ -149,6 +156,7 @@ namespace SyumasGen
             ImageGen.DrawFuchidoriText(g, rankDiffString, DiffFont, DiffColor, Color.White, 2, 0, 0, Align.Left);
             Size rectSize = g.MeasureString(rankDiffString, DiffFont).ToSize();
             rectSize.Width += 20;
+            DiffFont.Dispose();
 
             return rectSize;
         }

@@ -28,7 +28,9 @@ namespace SyumasGen
             // 枠描画
             FrameInfoData frame = option.FrameInfoList["P"];
             string imgFile = Path.Combine(Application.StartupPath, frame.FrameImageFile);
-            g.DrawImage(Image.FromFile(imgFile), option.FramePos);
+            Image frameImage = Image.FromFile(imgFile);
+            g.DrawImage(frameImage, option.FramePos);
+            frameImage.Dispose();
 
             // ピックアップ
             TextInfoData pickupInfo = option.TextInfoList[TextInfoKind.PickupInfo];
@@ -89,7 +91,9 @@ namespace SyumasGen
             // 枠描画
             FrameInfoData frame = option.FrameInfoList["P"];
             string imgFile = Path.Combine(Application.StartupPath, frame.FrameImageFile);
-            g.DrawImage(Image.FromFile(imgFile), option.FramePos);
+            Image frameImage = Image.FromFile(imgFile);
+            g.DrawImage(frameImage, option.FramePos);
+            frameImage.Dispose();
 
             // 備考
             TextInfoData remarksInfo = option.TextInfoList[TextInfoKind.PickupText];

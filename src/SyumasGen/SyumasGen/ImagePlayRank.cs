@@ -39,6 +39,7 @@ namespace SyumasGen
 
             int DY = 20;
             Color c = Color.Black;
+            SolidBrush brush = new SolidBrush(c);
             Y = 70;
             for (int i = 0; i < rankList.Count; i++)
             {
@@ -59,7 +60,8 @@ namespace SyumasGen
                         c = Color.Black;
                         break;
                 }
-                ImageGen.DrawText(g, rankList[i].Rank.ToString(), font, new SolidBrush(c), 320, Y, Align.Right);
+                brush.Color = c;
+                ImageGen.DrawText(g, rankList[i].Rank.ToString(), font, brush, 320, Y, Align.Right);
 
                 switch (rankList[i].MylistRank)
                 {
@@ -76,12 +78,13 @@ namespace SyumasGen
                         c = Color.Black;
                         break;
                 }
-                ImageGen.DrawText(g, rankList[i].MylistRank.ToString(), font, new SolidBrush(c), 345, Y, Align.Right);
+                brush.Color = c;
+                ImageGen.DrawText(g, rankList[i].MylistRank.ToString(), font, brush, 345, Y, Align.Right);
 
                 if (rankList[i].Mylist > 0)
                 {
                     string str = rankList[i].Mylist.ToString("(#,##0)");
-                    ImageGen.DrawText(g, str, font, new SolidBrush(c), 345, Y, Align.Left);
+                    ImageGen.DrawText(g, str, font, brush, 345, Y, Align.Left);
                 }
 
                 switch (rankList[i].PlayRank)
@@ -99,16 +102,18 @@ namespace SyumasGen
                         c = Color.Black;
                         break;
                 }
-                ImageGen.DrawText(g, rankList[i].PlayRank.ToString(), font, new SolidBrush(c), 430, Y, Align.Right);
+                brush.Color = c;
+                ImageGen.DrawText(g, rankList[i].PlayRank.ToString(), font, brush, 430, Y, Align.Right);
 
                 if (rankList[i].Play > 0)
                 {
                     string str = rankList[i].Play.ToString("(#,##0)");
-                    ImageGen.DrawText(g, str, font, new SolidBrush(c), 430, Y, Align.Left);
+                    ImageGen.DrawText(g, str, font, brush, 430, Y, Align.Left);
                 }
                 Y += DY;
             }
 
+            brush.Dispose();
             titleFont.Dispose();
             font.Dispose();
 
