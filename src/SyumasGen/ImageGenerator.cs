@@ -77,7 +77,9 @@ namespace SyumasGen
             FrameInfoData frameInfo;
             frameInfo = option.FrameInfoList[data.Mark];
             string framfPath = Path.Combine(Application.StartupPath, frameInfo.FrameImageFile);
-            _g.DrawImage(Image.FromFile(framfPath), option.FramePos + offset);
+            Image frameImage = Image.FromFile(framfPath);
+            _g.DrawImage(frameImage, option.FramePos + offset);
+            frameImage.Dispose();
 
             //順位部分のPtを求める
             TextInfoData rankPos = option.TextInfoList[TextInfoKind.Rank];
@@ -133,9 +135,11 @@ namespace SyumasGen
                 Color ptsColor = Color.Black;
                 if (data.PtsColor != "")
                 {
-                    ptsColor = Color.FromName(data.PtsColor);
+                    ptsColor = ImageGen.GetColorName(data.PtsColor, Color.Black);
                 }
-                _g.DrawString(pts, videoFont, new SolidBrush(ptsColor), videopt);
+                SolidBrush ptsBrush = new SolidBrush(ptsColor);
+                _g.DrawString(pts, videoFont, ptsBrush, videopt);
+                ptsBrush.Dispose();
                 videopt.X += GetStringWidth(pts, videoFont, videopt);
                 _g.DrawString("pts", videoFont, Brushes.Black, videopt);
                 videopt.X += GetStringWidth("pts", videoFont, videopt);
@@ -146,11 +150,13 @@ namespace SyumasGen
                 Color mylistColor = Color.Black;
                 if (data.MylistColor != "")
                 {
-                    mylistColor = Color.FromName(data.MylistColor);
+                    mylistColor = ImageGen.GetColorName(data.MylistColor, Color.Black);
                 }
                 _g.DrawString("登録:", videoFont, Brushes.Black, videopt);
                 videopt.X += GetStringWidth("登録:", videoFont, videopt);
-                _g.DrawString(mylist, videoFont, new SolidBrush(mylistColor), videopt);
+                SolidBrush mylistBrush = new SolidBrush(mylistColor);
+                _g.DrawString(mylist, videoFont, mylistBrush, videopt);
+                mylistBrush.Dispose();
                 videopt.X += GetStringWidth(mylist, videoFont, videopt);
             }
             {
@@ -159,11 +165,13 @@ namespace SyumasGen
                 Color playColor = Color.Black;
                 if (data.PlayColor != "")
                 {
-                    playColor = Color.FromName(data.PlayColor);
+                    playColor = ImageGen.GetColorName(data.PlayColor, Color.Black);
                 }
                 _g.DrawString("再生:", videoFont, Brushes.Black, videopt);
                 videopt.X += GetStringWidth("再生:", videoFont, videopt);
-                _g.DrawString(play, videoFont, new SolidBrush(playColor), videopt);
+                SolidBrush playBrush = new SolidBrush(playColor);
+                _g.DrawString(play, videoFont, playBrush, videopt);
+                playBrush.Dispose();
                 videopt.X += GetStringWidth(play, videoFont, videopt);
             }
             {
@@ -232,8 +240,13 @@ namespace SyumasGen
 
             //文字列描画
             Color rankColor = option.FrameInfoList[data.Mark].RankColor;
-            _g.FillPath(new SolidBrush(rankColor), path);
-            _g.DrawPath(new Pen(Color.White, 1), path);
+            SolidBrush rankBrush = new SolidBrush(rankColor);
+            Pen whitePen = new Pen(Color.White, 1);
+            _g.FillPath(rankBrush, path);
+            _g.DrawPath(whitePen, path);
+            whitePen.Dispose();
+            rankBrush.Dispose();
+            path.Dispose();
 
             //サイズ取得
             Size textSize = _g.MeasureString(text, rankInfo).ToSize();
@@ -241,6 +254,8 @@ namespace SyumasGen
 
             //保存
             image.Save(saveFilePath, System.Drawing.Imaging.ImageFormat.Png);
+            image.Dispose();
+            rankInfo.Dispose();
         }
 
         #endregion
@@ -263,7 +278,9 @@ namespace SyumasGen
 
             //フレームイメージ画像
             string framfPath = Path.Combine(Application.StartupPath, frameInfo.FrameImageFile);
-            _g.DrawImage(Image.FromFile(framfPath), option.FramePos);
+            Image frameImage = Image.FromFile(framfPath);
+            _g.DrawImage(frameImage, option.FramePos);
+            frameImage.Dispose();
 
             //ピックアップ文字の描画
             TextInfoData infoPos = option.TextInfoList[TextInfoKind.PickupInfo];
@@ -330,7 +347,9 @@ namespace SyumasGen
 
             //フレームイメージ画像
             string framfPath = Path.Combine(Application.StartupPath, frameInfo.FrameImageFile);
-            _g.DrawImage(Image.FromFile(framfPath), option.FramePos);
+            Image frameImage = Image.FromFile(framfPath);
+            _g.DrawImage(frameImage, option.FramePos);
+            frameImage.Dispose();
 
             //テキスト
             TextInfoData textPos = option.TextInfoList[TextInfoKind.PickupText];
@@ -447,8 +466,13 @@ namespace SyumasGen
             GraphicsPath path = new GraphicsPath();
             path.AddString(s, f.FontFamily, (int)f.Style, f.Size, pos, StringFormat.GenericDefault);
 
-            _g.FillPath(new SolidBrush(textColor), path);
-            _g.DrawPath(new Pen(new SolidBrush(fuchiColor), thickness), path);
+            SolidBrush textBrush = new SolidBrush(textColor);
+            Pen fuchiPen = new Pen(fuchiColor, thickness);
+            _g.FillPath(textBrush, path);
+            _g.DrawPath(fuchiPen, path);
+            fuchiPen.Dispose();
+            textBrush.Dispose();
+            path.Dispose();
         }
         /// <summary>
         /// 文字列の幅を求めます。
@@ -468,6 +492,8 @@ namespace SyumasGen
             Region[] rces = _g.MeasureCharacterRanges(s, f, baseRect, sf);
 
             float width = rces[0].GetBounds(_g).Width;
+            rces[0].Dispose();
+            sf.Dispose();
 
             return (int)width;
         }
