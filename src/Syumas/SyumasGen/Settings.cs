@@ -134,7 +134,7 @@ namespace SyumasGen
         {
             FrameInfoData data = new FrameInfoData();
 
-            StringBuilder sb = new StringBuilder(64);
+            StringBuilder sb = new StringBuilder(260);
             GetPrivateProfileString(entry, "Key", "", sb, (uint)sb.Capacity, iniPath);
             string key = sb.ToString();
 
