@@ -33,8 +33,8 @@ namespace SyumasGen {
                 for (int i = 2; !string.IsNullOrEmpty(excel.GetValue(i, 1)); i++) {
                     string[] tmpData = GetCellData(excel, i, 1, 10);
 
-                    PickupData rankingData = new PickupData(tmpData);
-                    PickupList.Add(rankingData);
+                    PickupData pickupData = new PickupData(tmpData);
+                    PickupList.Add(pickupData);
                 }
 
                 // ς· εf [yAzy5»PzΣέθ [ψ’β]θπΗέ
@@ -42,8 +42,8 @@ namespace SyumasGen {
                 for (int i = 2; !string.IsNullOrEmpty(excel.GetValue(i, 1)); i++) {
                     string[] tmpData = GetCellData(excel, i, 1, 6);
 
-                    CutInData rankingData = new CutInData(tmpData);
-                    TakagiList.Add(rankingData);
+                    CutInData cutInData = new CutInData(tmpData);
+                    TakagiList.Add(cutInData);
                 }
 
                 // ς· εf [yAzy5»PzΣέθ [iOΐεf]θπΗέ
@@ -51,8 +51,8 @@ namespace SyumasGen {
                 for (int i = 2; !string.IsNullOrEmpty(excel.GetValue(i, 1)); i++) {
                     string[] tmpData = GetCellData(excel, i, 1, 8);
 
-                    JogaiData rankingData = new JogaiData(tmpData);
-                    JogaiList.Add(rankingData);
+                    JogaiData jogaiData = new JogaiData(tmpData);
+                    JogaiList.Add(jogaiData);
                 }
 
                 // ς· εf [yAzy5»PzΣέθ [Tvͺč]θπΗέ
@@ -60,8 +60,8 @@ namespace SyumasGen {
                 for (int i = 2; !string.IsNullOrEmpty(excel.GetValue(i, 1)); i++) {
                     string[] tmpData = GetCellData(excel, i, 1, 4);
 
-                    SummaryData rankingData = new SummaryData(tmpData);
-                    SummaryList.Add(rankingData);
+                    SummaryData summaryData = new SummaryData(tmpData);
+                    SummaryList.Add(summaryData);
                 }
 
                 // ς· εf [yAzy5»PzΣέθ [[h]θπΗέ
@@ -69,8 +69,8 @@ namespace SyumasGen {
                 for (int i = 2; !string.IsNullOrEmpty(excel.GetValue(i, 1)); i++) {
                     string[] tmpData = GetCellData(excel, i, 1, 10);
 
-                    StageData rankingData = new StageData(tmpData);
-                    StageList.Add(rankingData);
+                    StageData stageData = new StageData(tmpData);
+                    StageList.Add(stageData);
                 }
 
                 // ς· εf [yAzy5»PzΣέθ [Ze[WΚΖ[hΚΜΤγͺΎ]θπΗέ
@@ -78,8 +78,8 @@ namespace SyumasGen {
                 for (int i = 2; !string.IsNullOrEmpty(excel.GetValue(i, 1)); i++) {
                     string[] tmpData = GetCellData(excel, i, 1, 6);
 
-                    PlayRankData rankingData = new PlayRankData(tmpData);
-                    PlayRankList.Add(rankingData);
+                    PlayRankData playRankData = new PlayRankData(tmpData);
+                    PlayRankList.Add(playRankData);
                 }
 
                 // ς· εf [yAzy5»PzΣέθ [Ζλf[^]θπΗέ
@@ -87,8 +87,8 @@ namespace SyumasGen {
                 for (int i = 2; !string.IsNullOrEmpty(excel.GetValue(i, 1)); i++) {
                     string[] tmpData = GetCellData(excel, i, 1, 5);
 
-                    OutRangeData rankingData = new OutRangeData(tmpData);
-                    OutRangeList.Add(rankingData);
+                    OutRangeData outRangeData = new OutRangeData(tmpData);
+                    OutRangeList.Add(outRangeData);
                 }
             }
             catch (Exception ex) {

@@ -319,7 +319,7 @@ namespace SyumasGen
         /// <param name="colorName">色情報です。</param>
         /// <param name="defaultColor">変換できない場合に返す既定色です。</param>
         /// <returns>変換された色情報を返します。変換不可能だった場合はdefaultColorで指定された色を返します</returns>
-        internal static Color GetColorName(string colorName, Color defaultColor)
+        internal static Color GetColorFromName(string colorName, Color defaultColor)
         {
             if (colorName == "")
             {

@@ -135,7 +135,7 @@ namespace SyumasGen
                 Color ptsColor = Color.Black;
                 if (data.PtsColor != "")
                 {
-                    ptsColor = ImageGen.GetColorName(data.PtsColor, Color.Black);
+                    ptsColor = ImageGen.GetColorFromName(data.PtsColor, Color.Black);
                 }
                 SolidBrush ptsBrush = new SolidBrush(ptsColor);
                 _g.DrawString(pts, videoFont, ptsBrush, videopt);
@@ -150,7 +150,7 @@ namespace SyumasGen
                 Color mylistColor = Color.Black;
                 if (data.MylistColor != "")
                 {
-                    mylistColor = ImageGen.GetColorName(data.MylistColor, Color.Black);
+                    mylistColor = ImageGen.GetColorFromName(data.MylistColor, Color.Black);
                 }
                 _g.DrawString("登録:", videoFont, Brushes.Black, videopt);
                 videopt.X += GetStringWidth("登録:", videoFont, videopt);
@@ -165,7 +165,7 @@ namespace SyumasGen
                 Color playColor = Color.Black;
                 if (data.PlayColor != "")
                 {
-                    playColor = ImageGen.GetColorName(data.PlayColor, Color.Black);
+                    playColor = ImageGen.GetColorFromName(data.PlayColor, Color.Black);
                 }
                 _g.DrawString("再生:", videoFont, Brushes.Black, videopt);
                 videopt.X += GetStringWidth("再生:", videoFont, videopt);

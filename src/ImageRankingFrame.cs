@@ -86,15 +86,15 @@ namespace SyumasGen
             Color valueColor;
             SolidBrush valueBrush = new SolidBrush(Color.Black);
 
-            valueColor = ImageGen.GetColorName(video.PtsColor, Color.Black);
+            valueColor = ImageGen.GetColorFromName(video.PtsColor, Color.Black);
             valueBrush.Color = valueColor;
             pos2.X += ImageGen.DrawText(g, video.Pts.ToString("#,##0"), videoFont, valueBrush, pos2, Align.Left);
             pos2.X += ImageGen.DrawText(g, "pts", videoFont, Brushes.Black, pos2, Align.Left) + 10;
-            valueColor = ImageGen.GetColorName(video.MylistColor, Color.Black);
+            valueColor = ImageGen.GetColorFromName(video.MylistColor, Color.Black);
             pos2.X += ImageGen.DrawText(g, "登録:", videoFont, Brushes.Black, pos2, Align.Left);
             valueBrush.Color = valueColor;
             pos2.X += ImageGen.DrawText(g, video.Mylist.ToString("#,##0"), videoFont, valueBrush, pos2, Align.Left) + 10;
-            valueColor = ImageGen.GetColorName(video.PlayColor, Color.Black);
+            valueColor = ImageGen.GetColorFromName(video.PlayColor, Color.Black);
             pos2.X += ImageGen.DrawText(g, "再生:", videoFont, Brushes.Black, pos2, Align.Left);
             valueBrush.Color = valueColor;
             pos2.X += ImageGen.DrawText(g, video.Play.ToString("#,##0"), videoFont, valueBrush, pos2, Align.Left) + 10;
@@ -117,15 +117,15 @@ namespace SyumasGen
             {
                 //特記事項の書き出し
                 TextInfoData remarks = option.TextInfoList[TextInfoKind.Remarks];
-                Font mark2Font = new Font(remarks.FontName, remarks.FontSize, FontStyle.Regular, GraphicsUnit.Pixel);
+                Font remarksFont = new Font(remarks.FontName, remarks.FontSize, FontStyle.Regular, GraphicsUnit.Pixel);
                 pos2.X = 502;
                 pos2.Y = remarks.PosY;
-                int remarksWidth = ImageGen.GetStringWidth(g, video.Remarks, mark2Font, pos2);
+                int remarksWidth = ImageGen.GetStringWidth(g, video.Remarks, remarksFont, pos2);
                 pos2.X -= remarksWidth;
                 pos2.Y += frameOffset.Height;
-                ImageGen.DrawFuchidoriText(g, video.Remarks, mark2Font, Color.Black, Color.White, 5, pos2, Align.Left);
-                g.DrawString(video.Remarks, mark2Font, Brushes.Black, pos2);
-                mark2Font.Dispose();
+                ImageGen.DrawFuchidoriText(g, video.Remarks, remarksFont, Color.Black, Color.White, 5, pos2, Align.Left);
+                g.DrawString(video.Remarks, remarksFont, Brushes.Black, pos2);
+                remarksFont.Dispose();
             }
 
             #endregion

@@ -19,11 +19,11 @@ namespace SyumasGen
         {
             //初期化
             g.Clear(Color.FromArgb(255, ImageGen._BackColorYellow));
-            var info1 = option.TextInfoList[TextInfoKind.SummaryText];
+            var info = option.TextInfoList[TextInfoKind.SummaryText];
             
-            var font1 = new Font(info1.FontName, info1.FontSize, FontStyle.Bold);
+            var font = new Font(info.FontName, info.FontSize, FontStyle.Bold);
             var valueBrush = new SolidBrush(Color.Black); //色付きの値を描くブラシです。
-            ImageGen.DrawText(g, "┗今週の集計概要┣", font1, Brushes.Black, 0, 10, Align.ScreenCenter);
+            ImageGen.DrawText(g, "┗今週の集計概要┣", font, Brushes.Black, 0, 10, Align.ScreenCenter);
 
             List<SummaryData> summaryList = data.SummaryList;
             int yoffset = 30; //表示開始位置です。
@@ -31,24 +31,24 @@ namespace SyumasGen
             int yy = yoffset;
 
             for (int i = 0; i < summaryList.Count; i++) {
-                ImageGen.DrawText(g, summaryList[i].Name, font1, Brushes.Black, 155, yy, Align.Right);
-                ImageGen.DrawText(g, summaryList[i].ThisWeek.ToString("#,##0"), font1, Brushes.Black, 235, yy, Align.Right);
-                ImageGen.DrawText(g, "(先週比:", font1, Brushes.Black, 245, yy, Align.Left);
+                ImageGen.DrawText(g, summaryList[i].Name, font, Brushes.Black, 155, yy, Align.Right);
+                ImageGen.DrawText(g, summaryList[i].ThisWeek.ToString("#,##0"), font, Brushes.Black, 235, yy, Align.Right);
+                ImageGen.DrawText(g, "(先週比:", font, Brushes.Black, 245, yy, Align.Left);
                 Color diffColor = (summaryList[i].LastWeekDiff > 0) ? Color.Red : (summaryList[i].LastWeekDiff < 0) ? Color.Blue : Color.Black;
-                string ss = summaryList[i].LastWeekDiff.ToString("▲#,##0;▼#,##0;±0");
+                string diffText = summaryList[i].LastWeekDiff.ToString("▲#,##0;▼#,##0;±0");
                 valueBrush.Color = diffColor;
-                ImageGen.DrawText(g, ss, font1, valueBrush, 400, yy, Align.Right);
+                ImageGen.DrawText(g, diffText, font, valueBrush, 400, yy, Align.Right);
                 if (i == 0) {
-                    string ss2 = "、新作:" + summaryList[i].NewVideos.ToString("#,##0") + ")";
-                    ImageGen.DrawText(g, ss2, font1, Brushes.Black, 400, yy, Align.Left);
+                    string newVideosText = "、新作:" + summaryList[i].NewVideos.ToString("#,##0") + ")";
+                    ImageGen.DrawText(g, newVideosText, font, Brushes.Black, 400, yy, Align.Left);
                 }
                 else {
-                    ImageGen.DrawText(g, ")", font1, Brushes.Black, 405, yy, Align.Left);
+                    ImageGen.DrawText(g, ")", font, Brushes.Black, 405, yy, Align.Left);
                 }
                 yy += yinterval;
             }
 
-            ImageGen.DrawText(g, "┗アイドル別出演回数┣", font1, Brushes.Black, 0, 90, Align.ScreenCenter);
+            ImageGen.DrawText(g, "┗アイドル別出演回数┣", font, Brushes.Black, 0, 90, Align.ScreenCenter);
             yy = 110;
             int x1 = 60;
             int x2 = 160;
@@ -56,12 +56,12 @@ namespace SyumasGen
             int x4 = 290;
             int x5 = 363;
             int x6 = 450;
-            ImageGen.DrawText(g, "名前", font1, Brushes.Black, x1, yy, Align.Left);
-            ImageGen.DrawText(g, "ソロ", font1, Brushes.Black, x2, yy, Align.Center);
-            ImageGen.DrawText(g, "ペア", font1, Brushes.Black, x3, yy, Align.Center);
-            ImageGen.DrawText(g, "他(ｾﾝﾀｰ)", font1, Brushes.Black, x4, yy, Align.Center);
-            ImageGen.DrawText(g, "合計", font1, Brushes.Black, x5, yy, Align.Center);
-            ImageGen.DrawText(g, "名前", font1, Brushes.Black, x6, yy, Align.Right);
+            ImageGen.DrawText(g, "名前", font, Brushes.Black, x1, yy, Align.Left);
+            ImageGen.DrawText(g, "ソロ", font, Brushes.Black, x2, yy, Align.Center);
+            ImageGen.DrawText(g, "ペア", font, Brushes.Black, x3, yy, Align.Center);
+            ImageGen.DrawText(g, "他(ｾﾝﾀｰ)", font, Brushes.Black, x4, yy, Align.Center);
+            ImageGen.DrawText(g, "合計", font, Brushes.Black, x5, yy, Align.Center);
+            ImageGen.DrawText(g, "名前", font, Brushes.Black, x6, yy, Align.Right);
 
             List<StageData> stageList = data.StageList; 
             yoffset = 130;
@@ -70,29 +70,29 @@ namespace SyumasGen
 
             for (int i = 0; i < stageList.Count; i++) {
                 Color lineColor = Color.Black;
-                ImageGen.DrawText(g, stageList[i].Name, font1, Brushes.Black, 60, yy, Align.Left);
-                lineColor = ImageGen.GetColorName(stageList[i].SoloColor, Color.Black);
+                ImageGen.DrawText(g, stageList[i].Name, font, Brushes.Black, 60, yy, Align.Left);
+                lineColor = ImageGen.GetColorFromName(stageList[i].SoloColor, Color.Black);
                 valueBrush.Color = lineColor;
-                ImageGen.DrawText(g, stageList[i].Solo.ToString(),  font1, valueBrush, 165, yy, Align.Right);
-                lineColor = ImageGen.GetColorName(stageList[i].PairColor, Color.Black);
+                ImageGen.DrawText(g, stageList[i].Solo.ToString(),  font, valueBrush, 165, yy, Align.Right);
+                lineColor = ImageGen.GetColorFromName(stageList[i].PairColor, Color.Black);
                 valueBrush.Color = lineColor;
-                ImageGen.DrawText(g, stageList[i].Pair.ToString(),  font1, valueBrush, 225, yy, Align.Right);
-                lineColor = ImageGen.GetColorName(stageList[i].OtherColor, Color.Black);
+                ImageGen.DrawText(g, stageList[i].Pair.ToString(),  font, valueBrush, 225, yy, Align.Right);
+                lineColor = ImageGen.GetColorFromName(stageList[i].OtherColor, Color.Black);
                 valueBrush.Color = lineColor;
-                ImageGen.DrawText(g, stageList[i].Other.ToString(), font1, valueBrush, 285, yy, Align.Right);
+                ImageGen.DrawText(g, stageList[i].Other.ToString(), font, valueBrush, 285, yy, Align.Right);
                 if (stageList[i].Center > 0) {
-                    ImageGen.DrawText(g, "(" + stageList[i].Center + ")", font1, valueBrush, 290, yy, Align.Left);
+                    ImageGen.DrawText(g, "(" + stageList[i].Center + ")", font, valueBrush, 290, yy, Align.Left);
                 }
-                lineColor = ImageGen.GetColorName(stageList[i].TotalColor, Color.Black);
+                lineColor = ImageGen.GetColorFromName(stageList[i].TotalColor, Color.Black);
                 valueBrush.Color = lineColor;
-                ImageGen.DrawText(g, stageList[i].Total.ToString(), font1, valueBrush, 370, yy, Align.Right);
-                ImageGen.DrawText(g, stageList[i].Name, font1, Brushes.Black, 450, yy, Align.Right);
+                ImageGen.DrawText(g, stageList[i].Total.ToString(), font, valueBrush, 370, yy, Align.Right);
+                ImageGen.DrawText(g, stageList[i].Name, font, Brushes.Black, 450, yy, Align.Right);
 
                 yy += yinterval;
             }
 
             valueBrush.Dispose();
-            font1.Dispose();
+            font.Dispose();
         }
     }
 }
