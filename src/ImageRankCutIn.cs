@@ -5,7 +5,7 @@ namespace SyumasGen {
     class ImageRankCutIn {
 
         internal static void Draw(Graphics g,DataList dataList, Settings option, int index) {
-            CutInData video = dataList.TakagiList[index] as CutInData;
+            CutInData video = dataList.TakagiList[index];
 
             //初期化
             g.Clear(Color.FromArgb(0, Color.Black));

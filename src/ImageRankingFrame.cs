@@ -16,7 +16,7 @@ namespace SyumasGen
         internal static void DrawFrame(Graphics g, DataList dataList, Settings option, int index)
         {
             //データを取ってくる
-            RankingData video = dataList.RankingList[index] as RankingData;
+            RankingData video = dataList.RankingList[index];
 
             //初期化
             g.Clear(Color.FromArgb(0, Color.Black));
@@ -83,20 +83,16 @@ namespace SyumasGen
             pos2.Y = 335;
             pos2.Y += frameOffset.Height;
 
-            Color valueColor;
             SolidBrush valueBrush = new SolidBrush(Color.Black);
 
-            valueColor = ImageGen.GetColorFromName(video.PtsColor, Color.Black);
-            valueBrush.Color = valueColor;
+            valueBrush.Color = ImageGen.GetColorFromName(video.PtsColor, Color.Black);
             pos2.X += ImageGen.DrawText(g, video.Pts.ToString("#,##0"), videoFont, valueBrush, pos2, Align.Left);
             pos2.X += ImageGen.DrawText(g, "pts", videoFont, Brushes.Black, pos2, Align.Left) + 10;
-            valueColor = ImageGen.GetColorFromName(video.MylistColor, Color.Black);
             pos2.X += ImageGen.DrawText(g, "登録:", videoFont, Brushes.Black, pos2, Align.Left);
-            valueBrush.Color = valueColor;
+            valueBrush.Color = ImageGen.GetColorFromName(video.MylistColor, Color.Black);
             pos2.X += ImageGen.DrawText(g, video.Mylist.ToString("#,##0"), videoFont, valueBrush, pos2, Align.Left) + 10;
-            valueColor = ImageGen.GetColorFromName(video.PlayColor, Color.Black);
             pos2.X += ImageGen.DrawText(g, "再生:", videoFont, Brushes.Black, pos2, Align.Left);
-            valueBrush.Color = valueColor;
+            valueBrush.Color = ImageGen.GetColorFromName(video.PlayColor, Color.Black);
             pos2.X += ImageGen.DrawText(g, video.Play.ToString("#,##0"), videoFont, valueBrush, pos2, Align.Left) + 10;
             valueBrush.Dispose();
 
@@ -142,7 +138,7 @@ namespace SyumasGen
         internal static Size DrawRankInfo(Graphics g, DataList dataList, Settings option, int index)
         {
             //データを取ってくる
-            RankingData video = dataList.RankingList[index] as RankingData;
+            RankingData video = dataList.RankingList[index];
 
             //初期化
             g.Clear(Color.FromArgb(0, Color.Black));

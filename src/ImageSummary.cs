@@ -69,22 +69,17 @@ namespace SyumasGen
             yy = yoffset;
 
             for (int i = 0; i < stageList.Count; i++) {
-                Color lineColor = Color.Black;
                 ImageGen.DrawText(g, stageList[i].Name, font, Brushes.Black, 60, yy, Align.Left);
-                lineColor = ImageGen.GetColorFromName(stageList[i].SoloColor, Color.Black);
-                valueBrush.Color = lineColor;
+                valueBrush.Color = ImageGen.GetColorFromName(stageList[i].SoloColor, Color.Black);
                 ImageGen.DrawText(g, stageList[i].Solo.ToString(),  font, valueBrush, 165, yy, Align.Right);
-                lineColor = ImageGen.GetColorFromName(stageList[i].PairColor, Color.Black);
-                valueBrush.Color = lineColor;
+                valueBrush.Color = ImageGen.GetColorFromName(stageList[i].PairColor, Color.Black);
                 ImageGen.DrawText(g, stageList[i].Pair.ToString(),  font, valueBrush, 225, yy, Align.Right);
-                lineColor = ImageGen.GetColorFromName(stageList[i].OtherColor, Color.Black);
-                valueBrush.Color = lineColor;
+                valueBrush.Color = ImageGen.GetColorFromName(stageList[i].OtherColor, Color.Black);
                 ImageGen.DrawText(g, stageList[i].Other.ToString(), font, valueBrush, 285, yy, Align.Right);
                 if (stageList[i].Center > 0) {
                     ImageGen.DrawText(g, "(" + stageList[i].Center + ")", font, valueBrush, 290, yy, Align.Left);
                 }
-                lineColor = ImageGen.GetColorFromName(stageList[i].TotalColor, Color.Black);
-                valueBrush.Color = lineColor;
+                valueBrush.Color = ImageGen.GetColorFromName(stageList[i].TotalColor, Color.Black);
                 ImageGen.DrawText(g, stageList[i].Total.ToString(), font, valueBrush, 370, yy, Align.Right);
                 ImageGen.DrawText(g, stageList[i].Name, font, Brushes.Black, 450, yy, Align.Right);
 

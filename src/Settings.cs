@@ -160,7 +160,7 @@ namespace SyumasGen
             StringBuilder sb = new StringBuilder(64);
             GetPrivateProfileString(entry, "Font", "", sb, (uint)sb.Capacity, iniPath);
             data.FontName = sb.ToString();
-            data.FontSize = (float)GetPrivateProfileInt(entry, "FontSize", 0, iniPath);
+            data.FontSize = GetPrivateProfileInt(entry, "FontSize", 0, iniPath);
             data.PosX = (int)GetPrivateProfileInt(entry, "PosX", 0, iniPath);
             data.PosY = (int)GetPrivateProfileInt(entry, "PosY", 0, iniPath);
 
