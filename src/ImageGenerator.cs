@@ -98,7 +98,7 @@ namespace SyumasGen
             int titleWidth = (int)_g.MeasureString(data.Title, font).Width;
 
             Size titleOffset = new Size(0, 0);
-            if (titlePT.X + titleWidth > 512 - 10)
+            if (titlePT.X + titleWidth > _BaseWidth - 10)
             {
                 titleOffset.Height = -25;
                 titlePT.X = 10;
@@ -198,7 +198,7 @@ namespace SyumasGen
                 Font remakrsFont = new Font(
                     remarksPos.FontName, remarksPos.FontSize, FontStyle.Regular, GraphicsUnit.Pixel);
 
-                videopt.X = 512 - 10;
+                videopt.X = _BaseWidth - 10;
                 videopt.Y = remarksPos.PosY;
 
                 //備考の描画
