@@ -132,11 +132,7 @@ namespace SyumasGen
             Point videopt = new Point(5, videoPos.PosY) + offset;
             {
                 string pts = data.Pts.ToString();
-                Color ptsColor = Color.Black;
-                if (data.PtsColor != "")
-                {
-                    ptsColor = ImageGen.GetColorFromName(data.PtsColor, Color.Black);
-                }
+                Color ptsColor = ImageGen.GetColorFromName(data.PtsColor, Color.Black);
                 SolidBrush ptsBrush = new SolidBrush(ptsColor);
                 _g.DrawString(pts, videoFont, ptsBrush, videopt);
                 ptsBrush.Dispose();
@@ -147,11 +143,7 @@ namespace SyumasGen
             {
                 string mylist = data.Mylist.ToString();
                 videopt.X += 5;
-                Color mylistColor = Color.Black;
-                if (data.MylistColor != "")
-                {
-                    mylistColor = ImageGen.GetColorFromName(data.MylistColor, Color.Black);
-                }
+                Color mylistColor = ImageGen.GetColorFromName(data.MylistColor, Color.Black);
                 _g.DrawString("登録:", videoFont, Brushes.Black, videopt);
                 videopt.X += GetStringWidth("登録:", videoFont, videopt);
                 SolidBrush mylistBrush = new SolidBrush(mylistColor);
@@ -162,11 +154,7 @@ namespace SyumasGen
             {
                 string play = data.Play.ToString();
                 videopt.X += 5;
-                Color playColor = Color.Black;
-                if (data.PlayColor != "")
-                {
-                    playColor = ImageGen.GetColorFromName(data.PlayColor, Color.Black);
-                }
+                Color playColor = ImageGen.GetColorFromName(data.PlayColor, Color.Black);
                 _g.DrawString("再生:", videoFont, Brushes.Black, videopt);
                 videopt.X += GetStringWidth("再生:", videoFont, videopt);
                 SolidBrush playBrush = new SolidBrush(playColor);
