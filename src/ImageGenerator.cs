@@ -222,19 +222,9 @@ namespace SyumasGen
             TextInfoData rankInfoPos = option.TextInfoList[TextInfoKind.RankInfo];
             Font rankInfo = new Font(rankInfoPos.FontName, rankInfoPos.FontSize, FontStyle.Bold, GraphicsUnit.Pixel);
 
-            GraphicsPath path = new GraphicsPath();
-            path.AddString(
-                text, rankInfo.FontFamily, (int)rankInfo.Style, rankInfo.Size, new Point(0, 0), StringFormat.GenericDefault);
-
             //文字列描画
             Color rankColor = option.FrameInfoList[data.Mark].RankColor;
-            SolidBrush rankBrush = new SolidBrush(rankColor);
-            Pen whitePen = new Pen(Color.White, 1);
-            _g.FillPath(rankBrush, path);
-            _g.DrawPath(whitePen, path);
-            whitePen.Dispose();
-            rankBrush.Dispose();
-            path.Dispose();
+            DrawFuchidoriText(text, rankInfo, new Point(0, 0), rankColor, Color.White, 1);
 
             //サイズ取得
             Size textSize = _g.MeasureString(text, rankInfo).ToSize();
